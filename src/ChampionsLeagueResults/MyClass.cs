@@ -1,0 +1,9 @@
+namespace ChampionsLeagueResults
+{
+	/// <summary>
+	/// An empty class that declares no members.
+	/// </summary>
+	public class MyClass
+	{
+	}
+}
