@@ -12,6 +12,7 @@ namespace ChampionsLeagueResults19552015
 		public string ds_turno { get; set;}
 		public int id_edizione { get; set;}
 		public string formula{ get; set;}
+		public int id_gironi{ get; set;}
 
 	}
 

@@ -2,7 +2,7 @@ using SQLite;
 
 namespace ChampionsLeagueResults19552015
 {
-	public class v_risultati
+	public partial class v_risultati
 	{
 		public v_risultati()
 		{

@@ -45,7 +45,7 @@ namespace ChampionsLeagueResults19552015.Droid
 				// Only a round labelled exactly "Classifica" gets two pages: results alone, then
 				// results beside the table. Its table is looked up by id_gironi, not by id.
 				if (t.ds_turno == "Classifica"){
-					var classifica = await db.getClassifica (t.id_gironi);
+					var classifica = await db.getClassificaTurno (t.id_gironi);
 					var adapter = new GenericFragmentPagerAdaptor (
 						              SupportFragmentManager,
 						              new GenericViewPagerFragment ((inflater, _, __) => {

@@ -1,4 +1,4 @@
-using Android.App;
+using Android.Support.V7.App;
 using Android.Support.V4.View;
 using Android.Views;
 using Android.Runtime;
