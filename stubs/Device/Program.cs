@@ -13,9 +13,10 @@ using Android.Views;
 using Android.Widget;
 using ChampionsLeagueResults19552015;
 
-// The app's own files folder, as Android gives one to each app.
+// The app's own files folder, as Android gives one to each app: the app finds it as
+// SpecialFolder.Personal, which .NET takes from $HOME/Documents once that exists.
 var home = Path.Combine (AppContext.BaseDirectory, "data");
-Directory.CreateDirectory (home);
+Directory.CreateDirectory (Path.Combine (home, "Documents"));
 Environment.SetEnvironmentVariable ("HOME", home);
 
 Host.Launch (typeof (Resource).Assembly);
