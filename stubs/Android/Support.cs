@@ -120,7 +120,6 @@ namespace Android.Support.V7.App
 	/// <summary>The toolbar's action bar: its title and, in tab navigation, its tabs.</summary>
 	public class ActionBar
 	{
-		public const int NavigationModeStandard = 0;
 		public const int NavigationModeTabs = 2;
 
 		readonly Toolbar toolbar;
