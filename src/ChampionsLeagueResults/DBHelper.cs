@@ -59,7 +59,7 @@ namespace ChampionsLeagueResults
 		{
 			string documentsPath =System.Environment.GetFolderPath(System.Environment.SpecialFolder.Personal);
 
-			string connectionString=string.Format("Data Source={0};Version=3;",documentsPath+"Database1.db");
+			string connectionString=string.Format("Data Source={0};Version=3;",System.IO.Path.Combine(documentsPath, "Database1.db"));
 			using (var connection=new SqliteConnection(connectionString))
 			{
 				connection.Open();
@@ -121,7 +121,7 @@ namespace ChampionsLeagueResults
 			{
 					command.CommandText="SELECT * FROM edizioni";
 					command.CommandType=CommandType.Text;
-					var reader = command.ExecuteReader();
+					using var reader = command.ExecuteReader();
 					string resultstring = string.Empty;
 
 					     while (reader.Read())
@@ -195,7 +195,7 @@ namespace ChampionsLeagueResults
 				"select '1' as Sq1, '2' as Sq2, sum(v) as v,sum(n) as n,sum(p) as p, sum(gf) as gf, sum(gs) as gs "
 				+" from (select sum(case when punteggio_c>punteggio_f then 1 else 0 end) as v, sum(case when punteggio_c=punteggio_f then 1 else 0 end) as n, sum(case when punteggio_c<punteggio_f then 1 else 0 end) as p, sum(punteggio_c) as gf, sum(punteggio_f) as gs " 
 				+" from v_risultati where sc=? and sf=? " 
-				+" union "
+				+" union all "
 				+" select  sum(case when punteggio_c<punteggio_f then 1 else 0 end), sum(case when punteggio_c=punteggio_f then 1 else 0 end), sum(case when punteggio_c>punteggio_f then 1 else 0 end), sum(punteggio_f), sum(punteggio_c) " 
 				+" from v_risultati where sc=? and sf=? " 
 				+" ) as g "
