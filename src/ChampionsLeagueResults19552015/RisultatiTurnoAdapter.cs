@@ -46,6 +46,11 @@ namespace ChampionsLeagueResults19552015
             view.FindViewById<TextView>(Resource.Id.txtSqF).Text = item.sf;
             view.FindViewById<TextView>(Resource.Id.txtRisultato).Text = item.risultato.ToString();
 
+            // A reused row may still hold the separator it was given at an odd position.
+            var riga = view.FindViewById(Resource.Id.riga);
+            if (riga != null)
+                ((ViewGroup)view).RemoveView(riga);
+
             if (position%2 == 1 && Separatore == 1){
                 LayoutInflater inflater = context.LayoutInflater;  
 

@@ -56,6 +56,7 @@ namespace ChampionsLeagueResults19552015
 			public const int v2Text = 2131427364;
 			public const int viewpager = 2131427365;
 			public const int vincitore = 2131427366;
+			public const int riga = 2131427367;
 			public const int listView1 = 2131427436;
 			public const int listView2 = 2131427437;
 		}

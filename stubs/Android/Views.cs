@@ -47,6 +47,7 @@ namespace Android.Views
 		public virtual int ChildCount => children.Count;
 		public virtual View GetChildAt (int index) => children [index];
 		public void AddView (View child) => children.Add (child);
+		public void RemoveView (View child) => children.Remove (child);
 	}
 
 	/// <summary>Builds views from Resources/layout/&lt;name&gt;.axml, one per element.</summary>
