@@ -24,7 +24,9 @@ namespace ChampionsLeagueResults19552015.Droid
 
 		protected async override void OnCreate(Bundle bundle)
 		{
-			base.OnCreate(bundle);
+			// The pages' fragments take their views from delegates, which a saved state cannot
+			// keep, so no fragment is restored from it: the pages are all built again below.
+			base.OnCreate(null);
 
 			SetContentView (Resource.Layout.Main);
 
@@ -56,9 +58,9 @@ namespace ChampionsLeagueResults19552015.Droid
 					}),
 						              new GenericViewPagerFragment ((inflater, _, __) => {
 						var view = inflater.Inflate (Resource.Layout.layout_2X3, _, false);
-						var listView = view.FindViewById<ListView> (2131427436);
+						var listView = view.FindViewById<ListView> (Resource.Id.listView1);
 						listView.Adapter = new RisultatiTurnoAdapter (this, risultati, 0);
-						var listView2 = view.FindViewById<ListView> (2131427437);
+						var listView2 = view.FindViewById<ListView> (Resource.Id.listView2);
 						// classifica is also a per-round local, so this page shows its own round's
 						// table.
 						listView2.Adapter = new ClassificaTurnoAdapter (this, classifica);

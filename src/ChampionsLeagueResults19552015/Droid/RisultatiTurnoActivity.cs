@@ -26,7 +26,7 @@ namespace ChampionsLeagueResults19552015.Droid
 
 			Title = Intent.GetStringExtra("turno");
 
-			SetContentView(2130903093);
+			SetContentView(Resource.Layout.layout_1X4);
 
 			//Get our button from the layout resource,
 			//and attach an event to it
