@@ -102,6 +102,16 @@ namespace ChampionsLeagueResults.Tests
 			});
 			Assert.Equal ("0W 0N 0L 0 0 0W 0N 0L 0 0", string.Join (" ", figures.Select (id => Text (search.ContentView, id))));
 			Assert.Empty (Rows (Resource.Id.searchListView));
+
+			// A return leg won by the same score: both halves of the figures are the same row.
+			using (var db = new SQLite.SQLiteConnection (Path.Combine (Environment.GetFolderPath (Environment.SpecialFolder.Personal), "champions_league.sqlite")))
+				db.Execute ("insert into risultati values (?, ?, ?, ?, ?, ?)", 20, 6, 5, 9, 3, 1);
+			Host.Run (() => {
+				sq1.Text = "Barcelona";
+				sq2.Text = "Juventus";
+				search.FindViewById<Button> (Resource.Id.button1).PerformClick ();
+			});
+			Assert.Equal ("2W 0N 0L 6 2 0W 0N 2L 2 6", string.Join (" ", figures.Select (id => Text (search.ContentView, id))));
 		}
 
 		[Fact]
@@ -129,6 +139,12 @@ namespace ChampionsLeagueResults.Tests
 
 			Assert.Equal (new[] { 0, 1, 0, 1 }, Enumerable.Range (0, 4).Select (i => Separators (1, i)));
 			Assert.Equal (new[] { 0, 0, 0, 0 }, Enumerable.Range (0, 4).Select (i => Separators (0, i)));
+
+			// A row reused from an odd position keeps no separator at an even one, and gets no second.
+			var adapter = new RisultatiTurnoAdapter (Host.Top, risultati, 1);
+			var row = adapter.GetView (1, null, null);
+			Assert.Equal (1, ((ViewGroup) adapter.GetView (2, row, null)).ChildCount);
+			Assert.Equal (2, ((ViewGroup) adapter.GetView (3, row, null)).ChildCount);
 		}
 	}
 }
