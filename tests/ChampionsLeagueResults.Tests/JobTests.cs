@@ -87,31 +87,26 @@ namespace ChampionsLeagueResults.Tests
 			Assert.Contains ("Juventus", Enumerable.Range (0, sq2.Adapter.Count).Select (sq2.Adapter.GetItem));
 			var figures = new[] { Resource.Id.v1Text, Resource.Id.n1Text, Resource.Id.p1Text, Resource.Id.gf1Text, Resource.Id.gs1Text,
 				Resource.Id.v2Text, Resource.Id.n2Text, Resource.Id.p2Text, Resource.Id.gf2Text, Resource.Id.gs2Text };
+			string Search (string team1, string team2)
+			{
+				Host.Run (() => {
+					sq1.Text = team1;
+					sq2.Text = team2;
+					search.FindViewById<Button> (Resource.Id.button1).PerformClick ();
+				});
+				return string.Join (" ", figures.Select (id => Text (search.ContentView, id)));
+			}
 
-			Host.Run (() => {
-				sq1.Text = "Real Madrid";
-				sq2.Text = "Milan";
-				search.FindViewById<Button> (Resource.Id.button1).PerformClick ();
-			});
-			Assert.Equal ("2W 0N 1L 8 6 1W 0N 2L 6 8", string.Join (" ", figures.Select (id => Text (search.ContentView, id))));
+			Assert.Equal ("2W 0N 1L 8 6 1W 0N 2L 6 8", Search ("Real Madrid", "Milan"));
 			Assert.Equal (new[] { "1955-1956", "1955-1956", "1957-1958" }, Rows (Resource.Id.searchListView).Select (r => Text (r, Resource.Id.txtAnno)));
 
-			Host.Run (() => {
-				sq1.Text = "Nobody";
-				search.FindViewById<Button> (Resource.Id.button1).PerformClick ();
-			});
-			Assert.Equal ("0W 0N 0L 0 0 0W 0N 0L 0 0", string.Join (" ", figures.Select (id => Text (search.ContentView, id))));
+			Assert.Equal ("0W 0N 0L 0 0 0W 0N 0L 0 0", Search ("Nobody", "Milan"));
 			Assert.Empty (Rows (Resource.Id.searchListView));
 
 			// A return leg won by the same score: both halves of the figures are the same row.
 			using (var db = new SQLite.SQLiteConnection (Path.Combine (Environment.GetFolderPath (Environment.SpecialFolder.Personal), "champions_league.sqlite")))
 				db.Execute ("insert into risultati values (?, ?, ?, ?, ?, ?)", 20, 6, 5, 9, 3, 1);
-			Host.Run (() => {
-				sq1.Text = "Barcelona";
-				sq2.Text = "Juventus";
-				search.FindViewById<Button> (Resource.Id.button1).PerformClick ();
-			});
-			Assert.Equal ("2W 0N 0L 6 2 0W 0N 2L 2 6", string.Join (" ", figures.Select (id => Text (search.ContentView, id))));
+			Assert.Equal ("2W 0N 0L 6 2 0W 0N 2L 2 6", Search ("Barcelona", "Juventus"));
 		}
 
 		[Fact]
