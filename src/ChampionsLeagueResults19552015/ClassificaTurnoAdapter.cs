@@ -31,7 +31,7 @@ namespace ChampionsLeagueResults19552015
         }
         public override long GetItemId(int position)
         {
-            return (long)position;
+            return position;
         }
         public override classifica this[int position]
         {

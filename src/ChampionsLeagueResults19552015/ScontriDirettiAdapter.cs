@@ -21,7 +21,7 @@ namespace ChampionsLeagueResults19552015
         }
         public override long GetItemId(int position)
         {
-            return (long)position;
+            return position;
         }
         public override v_risultati this[int position]
         {

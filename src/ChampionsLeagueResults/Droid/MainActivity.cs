@@ -41,7 +41,7 @@ namespace ChampionsLeagueResults.Droid
             lv.Adapter = new ChampionsLeagueResults19552015.EdizioniAdapter(this,this.edizioni);
             lv.ItemClick += OnListItemClick;
 
-            var mAdView = FindViewById(Resource.Id.adView) as AdView;
+            var mAdView = FindViewById<AdView>(Resource.Id.adView);
             var adRequest = new AdRequest.Builder().Build();
             mAdView.LoadAd(adRequest);
             
