@@ -112,7 +112,6 @@ namespace ChampionsLeagueResults
 			string dbPath =CopyDatabase("champions_league.sqlite");				
 			string connectionString=string.Format("Data Source={0};Version=3;",dbPath);
 
-			string results = "";
 			using (SqliteConnection cnn = new SqliteConnection(connectionString))
 			{
 				cnn.Open();

@@ -49,8 +49,6 @@ namespace ChampionsLeagueResults.Droid
         
         void OnListItemClick(object sender, AdapterView.ItemClickEventArgs e)
         {
-            var listView = sender as ListView;
-
             ChampionsLeagueResults19552015.edizioni x = this.edizioni[e.Position];
 
             var t = new Intent(this, typeof(ChampionsLeagueResults19552015.Droid.EdizioneActivity));

@@ -48,7 +48,6 @@ namespace ChampionsLeagueResults19552015.Droid
 
         void OnListItemClick(object sender, Android.Widget.AdapterView.ItemClickEventArgs e)
         {
-            var listView = sender as ListView;
 			// e.Position indexes turni directly, so the adapter must show the items in list order.
 			var t = turni[e.Position];
 			Intent intent = new Intent(this, typeof(RisultatiTurnoActivity));
