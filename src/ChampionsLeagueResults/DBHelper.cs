@@ -125,10 +125,10 @@ namespace ChampionsLeagueResults
 
 					     while (reader.Read())
 					{
-					var field11 = string.Empty + reader.GetValue(1);
-					var field22 = string.Empty+reader.GetValue(2);
+					var field1 = string.Empty + reader.GetValue(1);
+					var field2 = string.Empty+reader.GetValue(2);
 								
-					resultstring = resultstring + "field1=" + field11 + ", field2=" + field22 + "\n";
+					resultstring = resultstring + "field1=" + field1 + ", field2=" + field2 + "\n";
 					}
 
 					cnn.Close();

@@ -49,15 +49,15 @@ namespace ChampionsLeagueResults.Droid
         
         void OnListItemClick(object sender, AdapterView.ItemClickEventArgs e)
         {
-            ChampionsLeagueResults19552015.edizioni x = this.edizioni[e.Position];
+            ChampionsLeagueResults19552015.edizioni edizione = this.edizioni[e.Position];
 
-            var t = new Intent(this, typeof(ChampionsLeagueResults19552015.Droid.EdizioneActivity));
+            var intent = new Intent(this, typeof(ChampionsLeagueResults19552015.Droid.EdizioneActivity));
             
            
-            t.PutExtra("edizione", x.da_anno);
-            t.PutExtra("id_edizione", x.id_edizione);
+            intent.PutExtra("edizione", edizione.da_anno);
+            intent.PutExtra("id_edizione", edizione.id_edizione);
 
-            this.StartActivity(t);
+            this.StartActivity(intent);
 
         }
 
@@ -70,9 +70,9 @@ namespace ChampionsLeagueResults.Droid
 
         public override bool OnOptionsItemSelected(IMenuItem item)
         {
-                var t = new Intent(this, typeof(ChampionsLeagueResults19552015.Droid.SearchActivity));
+                var intent = new Intent(this, typeof(ChampionsLeagueResults19552015.Droid.SearchActivity));
 
-                StartActivity(t);
+                StartActivity(intent);
             
             return true;
         }

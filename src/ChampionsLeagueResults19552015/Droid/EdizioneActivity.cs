@@ -50,14 +50,14 @@ namespace ChampionsLeagueResults19552015.Droid
 					var classifica = await db.getClassificaTurno (t.id_gironi);
 					var adapter = new GenericFragmentPagerAdaptor (
 						              SupportFragmentManager,
-						              new GenericViewPagerFragment ((inflater, _, __) => {
-						var view = inflater.Inflate (Resource.Layout.layout_1X3, _, false);
+						              new GenericViewPagerFragment ((inflater, container, _) => {
+						var view = inflater.Inflate (Resource.Layout.layout_1X3, container, false);
 						var listView = view.FindViewById<ListView> (Resource.Id.listView1);
 						listView.Adapter = new RisultatiTurnoAdapter (this, risultati, 1);
 						return view;
 					}),
-						              new GenericViewPagerFragment ((inflater, _, __) => {
-						var view = inflater.Inflate (Resource.Layout.layout_2X3, _, false);
+						              new GenericViewPagerFragment ((inflater, container, _) => {
+						var view = inflater.Inflate (Resource.Layout.layout_2X3, container, false);
 						var listView = view.FindViewById<ListView> (Resource.Id.listView1);
 						listView.Adapter = new RisultatiTurnoAdapter (this, risultati, 0);
 						var listView2 = view.FindViewById<ListView> (Resource.Id.listView2);
@@ -70,8 +70,8 @@ namespace ChampionsLeagueResults19552015.Droid
 				}else {
 					var adapter = new GenericFragmentPagerAdaptor (
 						              SupportFragmentManager,
-						              new GenericViewPagerFragment ((inflater, _, __) => {
-						var view = inflater.Inflate (Resource.Layout.layout_1X3, _, false);
+						              new GenericViewPagerFragment ((inflater, container, _) => {
+						var view = inflater.Inflate (Resource.Layout.layout_1X3, container, false);
 						var listView = view.FindViewById<ListView> (Resource.Id.listView1);
 						listView.Adapter = new RisultatiTurnoAdapter (this, risultati, 1);
 						return view;
